@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class blip : MonoBehaviour
+{
+    [SerializeField] public GameObject pointer;
+    [SerializeField] public GameObject trackedObject;
+
+    void Update()
+    {
+    }
+}
