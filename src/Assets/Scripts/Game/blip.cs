@@ -7,5 +7,6 @@ public class blip : MonoBehaviour
 
     void Update()
     {
+        pointer.transform.position = new Vector3(trackedObject.transform.position.x, pointer.transform.position.y, trackedObject.transform.position.z);
     }
 }
