@@ -31,12 +31,12 @@ public class GameTests
     }
 
     [Fact]
-    public void GameStartsWithAHoveringPizzaAtTheShop()
+    public void GameStartsWithAPizzaAtTheShop()
     {
         var pizza = GameObject.Find("pizza(Clone)").transform;
         PlayerLoop.Run(20);
         Assert.Equal((0f, 20f), (pizza.position.x, pizza.position.z));
-        Assert.NotEqual(0, pizza.position.y);
+        Assert.True(pizza.position.y != 0 && pizza.forward.x != 0);
     }
 
     [Fact]

@@ -13,7 +13,7 @@ public class PlayerControls
         public InputAction[] all => new[] { steer, brake, throttle, PauseToggler };
     }
 
-    public GameplayActions Gameplay = new GameplayActions();
+    public GameplayActions Gameplay = new();
 
     public void Enable() => Array.ForEach(Gameplay.all, action => action.Enable());
 
