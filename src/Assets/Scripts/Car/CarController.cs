@@ -50,7 +50,7 @@ public class CarController : MonoBehaviour
     void Update()
     {
         uim.changeText(transform.InverseTransformVector(rb.velocity).z * 3.6f);
-        float pitch = ((Mathf.Abs((inputManager.throttle)) * (maxPitch - minPitch)) + minPitch);
+        float pitch = Mathf.Abs(inputManager.throttle) * (maxPitch - minPitch) + minPitch;
         pitch = Mathf.Clamp(pitch, minPitch, maxPitch);
         audioSource.pitch = pitch;
     }
@@ -95,7 +95,7 @@ public class CarController : MonoBehaviour
     public void brake(){  
         foreach(WheelCollider throttleWheel in throttleWheels){
             throttleWheel.motorTorque = 0;
-            throttleWheel.brakeTorque = (Mathf.Abs((inputManager.throttle))) * 800;
+            throttleWheel.brakeTorque = Mathf.Abs(inputManager.throttle) * 800;
         }
         
         foreach(Light brakeLight in brakeLights){
