@@ -46,9 +46,7 @@ public class PizzaController : MonoBehaviour
 
         GameObject randomGameObject = allSpawnLocations[randomIndex];
 
-        Vector3 spawnPos = new Vector3(randomGameObject.transform.position.x, randomGameObject.transform.position.y, randomGameObject.transform.position.z);
-
-        waypointSystem.target = Instantiate(deliveryPointObj, spawnPos, Quaternion.identity).transform;
+        waypointSystem.target = Instantiate(deliveryPointObj, randomGameObject.transform.position, Quaternion.identity).transform;
 
         Debug.Log(PizzaSystem.pizzaInStore);
 

@@ -13,10 +13,7 @@ public class StartGame : MonoBehaviour
     public static void spawnPizza(GameObject pizzaBox){
         GameObject spawnPoint = GameObject.Find("pizzaSpawnLocation");
 
-        Vector3 spawnPos = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y, spawnPoint.transform.position.z);
-
-
-        Instantiate(pizzaBox, spawnPos, Quaternion.identity);
+        Instantiate(pizzaBox, spawnPoint.transform.position, Quaternion.identity);
     }
     
 }
