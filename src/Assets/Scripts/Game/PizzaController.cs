@@ -44,9 +44,9 @@ public class PizzaController : MonoBehaviour
 
         int randomIndex = Random.Range(0, allSpawnLocations.Count);
 
-        GameObject randomGameObject = allSpawnLocations[randomIndex];
+        GameObject spawnLocation = allSpawnLocations[randomIndex];
 
-        waypointSystem.target = Instantiate(deliveryPointObj, randomGameObject.transform.position, Quaternion.identity).transform;
+        waypointSystem.target = Instantiate(deliveryPointObj, spawnLocation.transform.position, Quaternion.identity).transform;
 
         Debug.Log(PizzaSystem.pizzaInStore);
 
